@@ -1,0 +1,4 @@
+using SQLite;
+namespace SelteVio.database
+{
+}
