@@ -1,7 +1,6 @@
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using SelteVio.Converter;
 using SelteVio.database;
 using SQLite;
 using SelteVio.ViewModels;

@@ -16,7 +16,7 @@ namespace SelteVio
 
         int typeVersus;
         bool _eraab;
-        public Versus(string db_name, int type_versus,bool eraab)
+        public Versus(string db_name, int type_versus,bool eraab = false)
         {
             InitializeComponent();
             db_Name = db_name;

@@ -1,9 +1,9 @@
-using System.Drawing;
+using Xamarin.Forms;
 
 namespace SelteVio.Models
 {
     /// <summary>
-    /// Holds one colour choice; the colour type comes from System.Drawing, not Xamarin.Forms.
+    /// Holds one colour choice, a Xamarin.Forms colour that a view can show.
     /// </summary>
     public class SneakerColor
     {

@@ -34,10 +34,11 @@ namespace SelteVio.Views
         }
         async void OnImageNameTapped_About_book(object sender, EventArgs e)
         {
+            await Navigation.PushAsync(new About_book(false));
         }
         async void OnImageNameTapped_Bookmarks(object sender, EventArgs e)
         {
-            await Navigation.PushAsync(new Bookmarks());
+            await Navigation.PushAsync(new BookmarksPages(2));
         }
         async void OnImageNameTapped_bookmark(object sender, EventArgs e)
         {
