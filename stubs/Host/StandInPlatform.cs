@@ -2,6 +2,7 @@
 // the main thread, named sizes, the animation ticker) and the page lifecycle it drives.
 // It draws nothing.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -55,23 +56,19 @@ namespace Host
         {
             if (page is NavigationPage navigation)
             {
-                navigation.Pushed += (sender, e) => Switch(navigation, e.Page);
-                navigation.Popped += (sender, e) => Switch(navigation, e.Page);
-                navigation.PoppedToRoot += (sender, e) => Switch(navigation, e.Page);
+                navigation.Pushed += (sender, e) => Switch(navigation, navigation.Navigation.NavigationStack);
+                navigation.Popped += (sender, e) => Switch(navigation, new[] { e.Page });
+                navigation.PoppedToRoot += (sender, e) => Switch(navigation, ((PoppedToRootEventArgs)e).PoppedPages);
             }
             page.SendAppearing();
         }
 
-        static void Switch(NavigationPage navigation, Page gone)
+        // A page that has not appeared ignores SendDisappearing, so only the page that was shown
+        // disappears.
+        static void Switch(NavigationPage navigation, IEnumerable<Page> gone)
         {
-            if (gone == navigation.CurrentPage)
-            {
-                int count = navigation.Navigation.NavigationStack.Count;
-                if (count > 1)
-                    navigation.Navigation.NavigationStack[count - 2].SendDisappearing();
-            }
-            else
-                gone.SendDisappearing();
+            foreach (var page in gone)
+                page.SendDisappearing();
             navigation.CurrentPage.SendAppearing();
         }
 

@@ -10,6 +10,9 @@ namespace Host
     {
         readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
         readonly Thread thread;
+        // An exception thrown by posted work, such as an async void handler's; the running
+        // Run(...) fails with it.
+        Exception failure;
 
         public UiThread()
         {
@@ -17,7 +20,10 @@ namespace Host
             {
                 SetSynchronizationContext(this);
                 foreach (var work in queue.GetConsumingEnumerable())
-                    work();
+                {
+                    try { work(); }
+                    catch (Exception e) { failure = e; }
+                }
             }) { IsBackground = true, Name = "UI" };
             thread.Start();
         }
@@ -40,8 +46,13 @@ namespace Host
             var done = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
             queue.Add(async () =>
             {
-                try { await work(); done.SetResult(true); }
-                catch (Exception e) { done.SetException(e); }
+                failure = null;
+                try { await work(); }
+                catch (Exception e) { failure = e; }
+                if (failure == null)
+                    done.SetResult(true);
+                else
+                    done.SetException(failure);
             });
             return done.Task;
         }

@@ -10,7 +10,7 @@ namespace Xamarin.Essentials
     public static class Preferences
     {
         static string FilePath =>
-            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "preferences.txt");
+            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "preferences.txt");
 
         public static int Get(string key, int defaultValue) =>
             Read().TryGetValue(key, out var value) && int.TryParse(value, out var number) ? number : defaultValue;
@@ -39,7 +39,6 @@ namespace Xamarin.Essentials
         {
             var values = Read();
             values[key] = value;
-            Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
             File.WriteAllLines(FilePath, values.Select(pair => pair.Key + "=" + pair.Value));
         }
     }
