@@ -232,9 +232,9 @@ namespace SelteVio
                             }
                             else
                             {
-                                dbname = "porhan.db";
-                                tafseer_DB = new tafseer_db(dbname);
-                                porhan.Text = "إظهار النتائج في هذا الكتاب ";
+                                porhan.IsVisible = false;
+                                lblporhan.IsVisible = false;
+                                lineporhan.IsVisible = false;
                             }
                         }
                         else
