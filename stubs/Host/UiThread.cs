@@ -22,7 +22,7 @@ namespace Host
                 foreach (var work in queue.GetConsumingEnumerable())
                 {
                     try { work(); }
-                    catch (Exception e) { failure = e; }
+                    catch (Exception e) { failure = e; Console.Error.WriteLine(e); }
                 }
             }) { IsBackground = true, Name = "UI" };
             thread.Start();
@@ -31,14 +31,6 @@ namespace Host
         public bool IsCurrent => Thread.CurrentThread == thread;
 
         public override void Post(SendOrPostCallback d, object state) => queue.Add(() => d(state));
-
-        public override void Send(SendOrPostCallback d, object state)
-        {
-            if (IsCurrent)
-                d(state);
-            else
-                Run(() => d(state)).Wait();
-        }
 
         /// <summary>Runs the work on this thread and completes when it, and what it awaits, ends.</summary>
         public Task Run(Func<Task> work)

@@ -14,15 +14,21 @@ namespace SelteVio.Tests
     /// Runs each test on the stand-in platform's UI thread, with a fresh local application data
     /// folder (so fresh databases and preferences), and taps the screens as a user does.
     /// </summary>
-    public abstract class AppTest
+    public abstract class AppTest : IDisposable
     {
         protected App app;
+        readonly string folder = Path.Combine(Path.GetTempPath(), "seltevio-tests", Guid.NewGuid().ToString());
 
         protected AppTest()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "seltevio-tests", Guid.NewGuid().ToString());
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", folder);
             StandInPlatform.Init();
+        }
+
+        public void Dispose()
+        {
+            if (Directory.Exists(folder))
+                Directory.Delete(folder, true);
         }
 
         protected static Task OnUi(Func<Task> test) => StandInPlatform.Ui.Run(test);
