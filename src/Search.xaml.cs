@@ -28,6 +28,13 @@ namespace SelteVio
                     // page use the text that was searched, not whatever is in the box when a book
                     // is tapped.
                     text_search = txtSearch.Text;
+                    // Every book row is hidden first, so only the books of this search are shown.
+                    foreach (var view in new VisualElement[] { masabeeh, ghareeb, porhan, anwar_bahya, taiseer, Mohadarat, kashaf, tafseer_tahzeeb,
+                        lblmasabeeh, lblghareeb, lblporhan, lblbaheeh, lbltaiseer, lblmohadarat, lblkashaf, lbltahzeeb,
+                        linemasabeeh, lineghareeb, lineporhan, linebaheeh, linetaiseer, linemohadarat, linekashaf, linetahzeeb })
+                    {
+                        view.IsVisible = false;
+                    }
                     // Commentary search (type 2) counts matches inside each book's own database. A
                     // book's button, label and line are shown only when that book has at least one
                     // match. The button text becomes the match count, e.g. "عدد نتائج البحث : 12".

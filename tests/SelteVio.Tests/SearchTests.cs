@@ -74,14 +74,15 @@ namespace SelteVio.Tests
         });
 
         [Fact]
-        public Task Verse_search_shows_no_book_for_a_word_found_nowhere() => OnUi(async () =>
+        public Task Verse_search_shows_no_book_for_a_word_found_nowhere_after_a_word_found_in_all() => OnUi(async () =>
         {
-            await SearchFor("زيتون");
+            await SearchFor("المستقيم");
+            await SearchAgain("زيتون");
             Assert.Empty(ShownBooks());
         });
 
         [Fact]
-        public Task Commentary_search_in_all_books_shows_the_books_with_matches_and_their_counts() => OnUi(async () =>
+        public Task Commentary_search_in_all_books_shows_only_the_books_with_matches_for_each_word_and_their_counts() => OnUi(async () =>
         {
             await SearchFor("الهداية", "rad_search_tafseer");
             Assert.Equal(new Dictionary<string, string>
@@ -98,6 +99,11 @@ namespace SelteVio.Tests
             await TapRow("list_search", 2);
             Assert.Equal("التيسير  سورة البقرة الآية 5", Text(Current, "header"));
             Assert.Contains("<u>الهداية</u>", Text(Current, "pagetxt"));
+
+            await Back();
+            await Back();
+            await SearchAgain("التوحيد");
+            Assert.Equal(new Dictionary<string, string> { ["masabeeh"] = " عدد نتائج البحث : 1" }, ShownBooks());
         });
 
         [Fact]
