@@ -109,9 +109,9 @@ namespace SelteVio
         async void list_search_ItemSelected(object sender, ItemTappedEventArgs e)
         {
             var selectedItem = e.Item;
-            // The cast must match the item type set above: only type 2 yields tafseer rows; types
-            // 1 and 3 yield soraAyalist.
-            if (type_search != 2)
+            // The cast follows the item type set above: types 1 and 3 with a search text yield
+            // soraAyalist; the book search, run for every other case, yields tafseer rows.
+            if (selectedItem is database.soraAyalist)
             {
                 var value1 = (database.soraAyalist)selectedItem;
                await  Navigation.PushAsync(new Page_Ayah(value1._id, text_search, dbname));

@@ -359,7 +359,7 @@ namespace SelteVio
         {
             // Indexes follow the picker item order. The XAML lists only 8 items (0 to 7), so cases
             // 8 and 9 are never chosen from it; with no selection (-1) dbname2 keeps its last
-            // value, which may be null.
+            // value, and while that is null the page stays as it is.
             switch (pictafseer.SelectedIndex)
             {
                 case 0:
@@ -398,6 +398,10 @@ namespace SelteVio
                 // Browsing switches the main commentary, so db_name, and with it the preference
                 // keys and bookmark book, follow the new choice.
                 db_name = dbname2;
+            }
+            else
+            {
+                return;
             }
             book_name = bookname(dbname2);
             if (dbname2 == "QuranAdvantage.db")
@@ -476,6 +480,11 @@ namespace SelteVio
                 case 9:
                     dbname2 = "QuranAdvantage.db";
                     break;
+            }
+            // Nothing picked and nothing compared before: the page stays as it is.
+            if (dbname2 == null)
+            {
+                return;
             }
             // The chosen name is kept before dbname2 is swapped to eraab.db, since the note lookup
             // below needs the original name.

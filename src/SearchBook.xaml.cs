@@ -23,8 +23,8 @@ namespace SelteVio
             InitializeComponent();
             dbname = dbName;
 
-            // Read once here, so it stays the initial SearchBar value and is what gets passed to
-            // Page_Ayah, not the typed term.
+            // The initial SearchBar value; each search below replaces it with its term, which is
+            // what gets passed to Page_Ayah.
             text_search = txtSearch.Text;
             NavigationPage.SetBackButtonTitle(this, "الخلف"); 
             // Each book matches two file names, the plain one and its "_b" variant; an unlisted
@@ -58,6 +58,7 @@ namespace SelteVio
         {
             // Clearing the box skips the query, so the previous results stay the ItemsSource.
             if (txtSearch.Text != "" && !string.IsNullOrEmpty(txtSearch.Text)) {
+                text_search = txtSearch.Text;
                 tafseer_DB = new database.tafseer_db(dbname);
                 list_search.ItemsSource = tafseer_DB.GetSearchTafseer(txtSearch.Text);
                 list_search.SeparatorColor = Color.Black;

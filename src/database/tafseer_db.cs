@@ -18,6 +18,7 @@ namespace SelteVio.database
 
     public class bookmarks
     {
+        [PrimaryKey, AutoIncrement]
         public int id { get; set; }
         public int _id { get; set; }
         public string text { get; set; }
@@ -165,8 +166,8 @@ namespace SelteVio.database
         public int DeleteItem(int _id)
         {
 
-            // Runs on the book connection, while bookmarks are stored through dbTafseerConnection.
-            return dbConnection.Delete<bookmarks>(_id);
+            // Bookmarks are stored through dbTafseerConnection, keyed by id.
+            return dbTafseerConnection.Delete<bookmarks>(_id);
         }
     }
 

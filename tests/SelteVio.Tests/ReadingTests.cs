@@ -183,10 +183,15 @@ namespace SelteVio.Tests
         });
 
         [Fact]
-        public Task Browse_switches_the_main_commentary_and_header_to_the_picked_book() => OnUi(async () =>
+        public Task Browse_switches_the_main_commentary_and_header_to_the_picked_book_and_nothing_before_a_pick() => OnUi(async () =>
         {
             await OpenVerse("kashaf", 0, 1);
             await Click("compare");
+            await Click("comparetafseer");
+            await Click("browsetafseer");
+            Assert.Equal("الكشاف  سورة الفاتحة الآية 2", Text(Current, "header"));
+            Assert.True(Find<View>(Current, "panel_tafseer2").IsVisible);
+
             Find<Picker>(Current, "pictafseer").SelectedIndex = 5;
             await Click("browsetafseer");
 

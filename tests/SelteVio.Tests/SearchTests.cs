@@ -36,7 +36,7 @@ namespace SelteVio.Tests
         IList Rows(string list) => (IList)Find<ListView>(Current, list).ItemsSource;
 
         [Fact]
-        public Task Search_in_one_book_lists_its_passages_and_keeps_them_when_the_box_is_cleared() => OnUi(async () =>
+        public Task Search_in_one_book_lists_its_passages_keeps_them_when_the_box_is_cleared_and_marks_the_word() => OnUi(async () =>
         {
             StartAtMainPage();
             await Tap("masabeeh");
@@ -54,10 +54,11 @@ namespace SelteVio.Tests
 
             await TapRow("list_search", 2);
             Assert.Equal("المصابيح  سورة الفاتحة الآية 6", Text(Current, "header"));
+            Assert.Contains("<u>الهداية</u>", Text(Current, "pagetxt"));
         });
 
         [Fact]
-        public Task Verse_search_in_all_books_opens_the_verse_with_the_word_marked() => OnUi(async () =>
+        public Task Verse_search_in_all_books_opens_the_verse_with_the_word_marked_and_an_empty_search_then_every_passage() => OnUi(async () =>
         {
             await SearchFor("المستقيم");
             Assert.Equal(Books, ShownBooks().Keys);
@@ -71,6 +72,15 @@ namespace SelteVio.Tests
             await TapRow("list_search", 0);
             Assert.Equal("البرهان  سورة الفاتحة الآية 6", Text(Current, "header"));
             Assert.Contains("الصراط <font color='red' style='italic'><u>المستقيم</u></font>", Text(Current, "pagetxt"));
+
+            // An empty search keeps the rows; a book then lists all its passages, and one opens.
+            await Back();
+            await Back();
+            await SearchAgain("");
+            await Tap("porhan");
+            Assert.IsType<tafseer>(Rows("list_search")[0]);
+            await TapRow("list_search", 0);
+            Assert.Equal("البرهان  سورة الفاتحة الآية 1", Text(Current, "header"));
         });
 
         [Fact]
