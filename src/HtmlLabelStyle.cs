@@ -3,7 +3,7 @@ using Xamarin.Forms.PlatformConfiguration;
 
 namespace SelteVio
 {
-    public class HTMLLABUE
+    public class HtmlLabelStyle
     {
 
         /// <summary>

@@ -1,4 +1,0 @@
-using SQLite;
-namespace SelteVio.database
-{
-}
