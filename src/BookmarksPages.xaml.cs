@@ -36,9 +36,9 @@ namespace SelteVio
         /// </summary>
         async void listbookmarks_ItemSelected(object sender, ItemTappedEventArgs e)
         {
-            bookmarks bbb= (bookmarks)e.Item;
+            bookmarks bookmark = (bookmarks)e.Item;
             // Opens the verse by its _id in the book database stored with the bookmark.
-            await Navigation.PushAsync(new Page_Ayah(bbb._id,"",bbb.book_db));
+            await Navigation.PushAsync(new Page_Ayah(bookmark._id,"",bookmark.book_db));
         }
     }
 }

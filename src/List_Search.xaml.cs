@@ -113,14 +113,14 @@ namespace SelteVio
             // soraAyalist; the book search, run for every other case, yields tafseer rows.
             if (selectedItem is database.soraAyalist)
             {
-                var value1 = (database.soraAyalist)selectedItem;
-               await  Navigation.PushAsync(new Page_Ayah(value1._id, text_search, dbname));
+                var verse = (database.soraAyalist)selectedItem;
+               await  Navigation.PushAsync(new Page_Ayah(verse._id, text_search, dbname));
 
             }
             else
             {
-                var value2 = (database.tafseer)selectedItem;
-                await Navigation.PushAsync(new Page_Ayah(value2._id, text_search, dbname));
+                var passage = (database.tafseer)selectedItem;
+                await Navigation.PushAsync(new Page_Ayah(passage._id, text_search, dbname));
             }
         }
     }

@@ -80,10 +80,10 @@ namespace SelteVio
 
         async void list_search_ItemSelected(object sender, ItemTappedEventArgs e)
         {
-            var MyItem = (database.tafseer)e.Item;
+            var passage = (database.tafseer)e.Item;
             // The tapped item's _id, the search text and the book's database name go to the verse
             // page.
-            await Navigation.PushAsync(new Page_Ayah(MyItem._id,text_search,dbname));
+            await Navigation.PushAsync(new Page_Ayah(passage._id,text_search,dbname));
         }
     }
 }
