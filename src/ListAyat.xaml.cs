@@ -37,7 +37,7 @@ namespace SelteVio
 
             sura = new SneakersViewModel();
             // The chapter name is looked up by the same index used for the query.
-            header.Text = "سورة " + sura.current_sura[index].ToString();
+            header.Text = "سورة " + sura.current_sura[index];
             // Chapters 1 and 9 show no separate opening invocation in the list header, so its
             // label is blanked.
             if (index == 1 || index == 9)

@@ -76,7 +76,7 @@ namespace SelteVio
 
 
 
-            if (txtsearch != "" && !string.IsNullOrEmpty(txtsearch))
+            if (!string.IsNullOrEmpty(txtsearch))
             {
                 if (type_search == 1)
                 {

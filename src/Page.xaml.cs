@@ -168,12 +168,10 @@ namespace SelteVio
 
         private async void share_Clicked(object sender, EventArgs e)
         {
-          
-            var text = "مشاركة";
             await CrossShare.Current.Share(new Plugin.Share.Abstractions.ShareMessage()
             {
                 Text = StripHTML(text_page),
-                Title = text
+                Title = "مشاركة"
             });
         }
 

@@ -141,7 +141,7 @@ namespace SelteVio
             pagetxt2.FontSize = font_size;
             // current_sura is indexed by the sura number in the row, so it must have an entry at
             // every sura number the database holds.
-            header.Text = book_name + "  سورة " + sura.current_sura[list[0].c0sura].ToString() + " الآية " + list[0].c1ayah.ToString();
+            header.Text = book_name + "  سورة " + sura.current_sura[list[0].c0sura] + " الآية " + list[0].c1ayah.ToString();
         }
 
         private void next_Clicked(object sender, EventArgs e)
@@ -182,7 +182,7 @@ namespace SelteVio
             pagetxt.LineBreakMode = LineBreakMode.WordWrap;
             pagetxt.Text = text_page;
             pagetxt2.Text = text_page2;
-            header.Text = book_name + "  سورة " + sura.current_sura[list[0].c0sura].ToString() + " الآية " + list[0].c1ayah.ToString();
+            header.Text = book_name + "  سورة " + sura.current_sura[list[0].c0sura] + " الآية " + list[0].c1ayah.ToString();
         }
 
         private void back_Clicked(object sender, EventArgs e)
@@ -220,7 +220,7 @@ namespace SelteVio
             }
             pagetxt.Text = text_page;
             pagetxt2.Text = text_page2;
-            header.Text = book_name + "  سورة " + sura.current_sura[list[0].c0sura].ToString() + " الآية " + list[0].c1ayah.ToString();
+            header.Text = book_name + "  سورة " + sura.current_sura[list[0].c0sura] + " الآية " + list[0].c1ayah.ToString();
         }
 
         private async void search_Clicked(object sender, EventArgs e)
@@ -231,9 +231,6 @@ namespace SelteVio
         private void add_bookmark_Clicked(object sender, EventArgs e)
         {
             bookmarks item = new bookmarks();
-            // This instance is never stored or used; the bookmark is saved through the current
-            // commentary database.
-            new tafseer_db("Quran.db");
             item._id = id;
             // The bookmark stores the shown text with tags removed, so colour markup is not kept.
             item.text = StripHTML(pagetxt.Text);
@@ -431,7 +428,7 @@ namespace SelteVio
             }
             pagetxt.Text = text_page;
             pagetxt.TextType = TextType.Html;
-            header.Text = book_name + "  سورة " + sura.current_sura[list[0].c0sura].ToString() + " الآية " + list[0].c1ayah.ToString();
+            header.Text = book_name + "  سورة " + sura.current_sura[list[0].c0sura] + " الآية " + list[0].c1ayah.ToString();
             // Browsing hides the compare panel and folds rows 4 and 5 back to auto height.
             RowDefinition separatorRow = grid.RowDefinitions[4];
             RowDefinition panelRow = grid.RowDefinitions[5];
@@ -662,12 +659,11 @@ namespace SelteVio
 
         private async void share_Clicked(object sender, EventArgs e)
         {
-            string title = "مشاركة";
             IShare shareService = CrossShare.Current;
             ShareMessage message = new ShareMessage();
             // Shares the main text only, with tags removed, followed by book name, sura and verse.
-            message.Text = StripHTML(text_page + "<br>" + book_name + " سورة " + sura.current_sura[list[0].c0sura].ToString() + " الآية " + list[0].c1ayah.ToString());
-            message.Title = title;
+            message.Text = StripHTML(text_page + "<br>" + book_name + " سورة " + sura.current_sura[list[0].c0sura] + " الآية " + list[0].c1ayah.ToString());
+            message.Title = "مشاركة";
             await shareService.Share(message, null);
         }
 

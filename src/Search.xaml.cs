@@ -14,7 +14,7 @@ namespace SelteVio
             // Book panels are only recomputed for non-empty input. With empty input the panels
             // keep whatever a previous search showed, and the list block below still runs with the
             // empty text.
-            if (txtSearch.Text != "" && !string.IsNullOrEmpty(txtSearch.Text) )
+            if (!string.IsNullOrEmpty(txtSearch.Text))
             {
                 // Grammar search skips the book panels entirely; its results come only from the
                 // verse list filled further down.
@@ -154,28 +154,13 @@ namespace SelteVio
                             linekashaf.IsVisible = true;
                             linetahzeeb.IsVisible = true;
 
-                            tafseer_DB = new tafseer_db("masabeeh.db");
                             masabeeh.Text = "إظهار النتائج في هذا الكتاب ";
-
-                            tafseer_DB = new tafseer_db("ghareeb.db");
                             ghareeb.Text = "إظهار النتائج في هذا الكتاب ";
-
-                            tafseer_DB = new tafseer_db("porhan.db");
                             porhan.Text = "إظهار النتائج في هذا الكتاب ";
-
-                            tafseer_DB = new tafseer_db("anwar_bahya.db");
                             anwar_bahya.Text = "إظهار النتائج في هذا الكتاب ";
-
-                            tafseer_DB = new tafseer_db("Mohadarat.db");
                             Mohadarat.Text = "إظهار النتائج في هذا الكتاب ";
-
-                            tafseer_DB = new tafseer_db("taiseer.db");
                             taiseer.Text = "إظهار النتائج في هذا الكتاب ";
-
-                            tafseer_DB = new tafseer_db("tafseer_tahzeeb.db");
                             tafseer_tahzeeb.Text = "إظهار النتائج في هذا الكتاب ";
-
-                            tafseer_DB = new tafseer_db("kashaf.db");
                             kashaf.Text = "إظهار النتائج في هذا الكتاب ";
                         }
                     }
@@ -213,8 +198,6 @@ namespace SelteVio
                         }
                         else
                         {
-                            dbname = "masabeeh.db";
-                            tafseer_DB = new tafseer_db(dbname);
                             masabeeh.Text = "إظهار النتائج في هذا الكتاب ";
                         }
                     }
@@ -246,8 +229,6 @@ namespace SelteVio
                         }
                         else
                         {
-                            dbname = "porhan.db";
-                            tafseer_DB = new tafseer_db(dbname);
                             porhan.Text = "إظهار النتائج في هذا الكتاب ";
                         }
                     }
@@ -279,8 +260,6 @@ namespace SelteVio
                         }
                         else
                         {
-                            dbname = "ghareeb.db";
-                            tafseer_DB = new tafseer_db(dbname);
                             ghareeb.Text = "إظهار النتائج في هذا الكتاب ";
                         }
                     }
@@ -312,8 +291,6 @@ namespace SelteVio
                         }
                         else
                         {
-                            dbname = "anwar_bahya.db";
-                            tafseer_DB = new tafseer_db(dbname);
                             anwar_bahya.Text = "إظهار النتائج في هذا الكتاب ";
                         }
                     }
@@ -345,8 +322,6 @@ namespace SelteVio
                         }
                         else
                         {
-                            dbname = "Mohadarat.db";
-                            tafseer_DB = new tafseer_db(dbname);
                             Mohadarat.Text = "إظهار النتائج في هذا الكتاب ";
                         }
                     }
@@ -378,8 +353,6 @@ namespace SelteVio
                         }
                         else
                         {
-                            dbname = "taiseer.db";
-                            tafseer_DB = new tafseer_db(dbname);
                             taiseer.Text = "إظهار النتائج في هذا الكتاب ";
                         }
                     }
@@ -411,8 +384,6 @@ namespace SelteVio
                         }
                         else
                         {
-                            dbname = "tafseer_tahzeeb.db";
-                            tafseer_DB = new tafseer_db(dbname);
                             tafseer_tahzeeb.Text = "إظهار النتائج في هذا الكتاب ";
                         }
                     }
@@ -444,8 +415,6 @@ namespace SelteVio
                         }
                         else
                         {
-                            dbname = "kashaf.db";
-                            tafseer_DB = new tafseer_db(dbname);
                             kashaf.Text = "إظهار النتائج في هذا الكتاب ";
                         }
                     }
@@ -513,35 +482,35 @@ namespace SelteVio
         /// </summary>
         async void Tapped_book1(object sender, EventArgs e)
         {
-            await Navigation.PushAsync(new List_Search(type_search == 2?"masabeeh.db":"masabeeh.db", text_search,type_search));
+            await Navigation.PushAsync(new List_Search("masabeeh.db", text_search,type_search));
         }
         async void Tapped_book2(object sender, EventArgs e)
         {
-            await Navigation.PushAsync(new List_Search(type_search == 2 ? "ghareeb.db" : "ghareeb.db", text_search, type_search));
+            await Navigation.PushAsync(new List_Search("ghareeb.db", text_search, type_search));
         }
         async void Tapped_book3(object sender, EventArgs e)
         {
-            await Navigation.PushAsync(new List_Search(type_search == 2 ? "porhan.db" : "porhan.db", text_search, type_search));
+            await Navigation.PushAsync(new List_Search("porhan.db", text_search, type_search));
         }
         async void Tapped_book4(object sender, EventArgs e)
         {
-            await Navigation.PushAsync(new List_Search(type_search == 2 ? "anwar_bahya.db" : "anwar_bahya.db", text_search, type_search));
+            await Navigation.PushAsync(new List_Search("anwar_bahya.db", text_search, type_search));
         }
         async void Tapped_book5(object sender, EventArgs e)
         {
-            await Navigation.PushAsync(new List_Search(type_search == 2 ? "Mohadarat.db" : "Mohadarat.db", text_search, type_search));
+            await Navigation.PushAsync(new List_Search("Mohadarat.db", text_search, type_search));
         }
         async void Tapped_book6(object sender, EventArgs e)
         {
-            await Navigation.PushAsync(new List_Search(type_search == 2 ? "taiseer.db" : "taiseer.db", text_search, type_search));
+            await Navigation.PushAsync(new List_Search("taiseer.db", text_search, type_search));
         }
         async void Tapped_book7(object sender, EventArgs e)
         {
-            await Navigation.PushAsync(new List_Search(type_search == 2 ? "tafseer_tahzeeb.db" : "tafseer_tahzeeb.db", text_search, type_search));
+            await Navigation.PushAsync(new List_Search("tafseer_tahzeeb.db", text_search, type_search));
         }
         async void Tapped_book8(object sender, EventArgs e)
         {
-            await Navigation.PushAsync(new List_Search(type_search == 2 ? "kashaf.db" : "kashaf.db", text_search, type_search));
+            await Navigation.PushAsync(new List_Search("kashaf.db", text_search, type_search));
         }
         /// <summary>
         /// Searching all books hides the checkbox panel, and Search_Clicked then ignores the

@@ -57,7 +57,7 @@ namespace SelteVio
         private void SearchBar_TextChanged(object sender, TextChangedEventArgs e)
         {
             // Clearing the box skips the query, so the previous results stay the ItemsSource.
-            if (txtSearch.Text != "" && !string.IsNullOrEmpty(txtSearch.Text)) {
+            if (!string.IsNullOrEmpty(txtSearch.Text)) {
                 text_search = txtSearch.Text;
                 tafseer_DB = new database.tafseer_db(dbname);
                 list_search.ItemsSource = tafseer_DB.GetSearchTafseer(txtSearch.Text);

@@ -9,7 +9,6 @@ namespace SelteVio
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Versus : ContentPage
     {
-        tafseer_db tafseer_Db ;
         tafseer_db sora_list;
         string db_Name;
         int index;
